@@ -17,23 +17,31 @@ public class Lights : MonoBehaviour {
 	}
 
 	public void Brake_lights_on() {
+		lights[0].GetComponent<Renderer> ().material.shader = ob;
 	}
 
 	public void Brake_lights_off () {
+		lights[0].GetComponent<Renderer> ().material.shader = ob1;
 	}
 		
 	public void left_indicator_on() {
+		lights[1].GetComponent<Renderer> ().material.shader = ob;
 	}
 	 public void left_indicator_off() {
+		lights[1].GetComponent<Renderer> ().material.shader = ob1;
 	}
 
 	public void right_indicator_on() {
+		lights[2].GetComponent<Renderer> ().material.shader = ob;
 	}
 	public void right_indicator_off() {
+		lights[2].GetComponent<Renderer> ().material.shader = ob1;
 	}
 
 	public void head_lights_on() {
+		lights[3].GetComponent<Renderer> ().material.shader = ob;
 	}
 	public void head_lights_off() {
+		lights[3].GetComponent<Renderer> ().material.shader = ob1;
 	}
 }

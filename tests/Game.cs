@@ -1,0 +1,32 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Drives the game as the engine would: a fresh engine, a scene of example/, frames and the active components.
+static class Game
+{
+	public const float Frame = 0.02f;
+
+	public static void Fresh()
+	{
+		Scenes.Register();
+		Host.Reset();
+	}
+
+	public static void Load(string scene)
+	{
+		SceneManager.LoadScene(scene);
+		Host.Step(Frame);
+		Host.Step(Frame);
+	}
+
+	public static void Run(float seconds) => Host.Run(seconds, Frame);
+
+	public static T Find<T>() where T : Object => (T)Object.FindObjectOfType(typeof(T));
+
+	public static GameObject Named(string name) =>
+		Object.FindObjectsOfType(typeof(Transform)).Select(t => ((Transform)t).gameObject).First(g => g.name == name);
+}
