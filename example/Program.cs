@@ -1,6 +1,8 @@
 // The start: plays the engine's part, loads "Main Menu" and runs the game from one typed command a line.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -9,13 +11,25 @@ using UnityEngine.UI;
 static class Program
 {
 	const float frame = 0.02f;
+	static HashSet<Text> shown = new HashSet<Text>();
+
+	static Text[] Texts() => UnityEngine.Object.FindObjectsOfType(typeof(Text)).Cast<Text>().ToArray();
+
+	// One frame, then the screen's part: each label that has come into view with some text is printed.
+	static void Frame()
+	{
+		Host.Step(frame);
+		var now = Texts().Where(t => t.text != "").ToArray();
+		foreach (var t in now.Where(t => !shown.Contains(t))) Console.WriteLine("shown: " + t.name + ": " + t.text);
+		shown = new HashSet<Text>(now);
+	}
 
 	static void Main()
 	{
 		Scenes.Register();
 		Host.Reset();
 		SceneManager.LoadScene("Main Menu");
-		Host.Step(frame);
+		Frame();
 		string line;
 		while (!Host.quit_asked && (line = Console.ReadLine()) != null)
 		{
@@ -36,15 +50,15 @@ static class Program
 					break;
 				case "tilt": Host.SetAcceleration(new Vector3(number(1), 0, 0)); break;
 				case "wait":
-					for (int i = (int)Math.Round(number(1) / frame); i > 1 && !Host.quit_asked; i--) Host.Step(frame);
+					for (int i = (int)Math.Round(number(1) / frame); i > 1 && !Host.quit_asked; i--) Frame();
 					break;
 				case "show":
-					foreach (Text t in UnityEngine.Object.FindObjectsOfType(typeof(Text))) Console.WriteLine(t.name + ": " + t.text);
+					foreach (Text t in Texts()) Console.WriteLine(t.name + ": " + t.text);
 					break;
 				case "quit": return;
 				default: Console.WriteLine("unknown command: " + a[0]); continue;
 			}
-			Host.Step(frame);
+			Frame();
 		}
 	}
 

@@ -206,7 +206,7 @@ public static class Scenes
 		Label(At(gp.UI[7], 7, 0), "gear");
 		Add<Button>(At(gp.UI[7], 8));
 		for (int i = 0; i < 3; i++)
-			Hidden(At(gp.UI[10], i)).name = "countdown_" + (3 - i);
+			Label(Hidden(At(gp.UI[10], i)), "countdown", "" + (3 - i));
 		gp.wheel_trans = Node("wheel_trans", null);
 		wheel.ob = gp.wheel_trans.transform;
 		gp.MSG = Hidden(Node("reverse_parking_msg", null));
