@@ -25,6 +25,19 @@ static class Game
 
 	public static void Run(float seconds) => Host.Run(seconds, Frame);
 
+	// A level as the level selection leaves it, played past its three-second countdown.
+	public static GamePlay Play(int level, int control = 1, int tutorials = 4)
+	{
+		PlayerPrefs.SetString("_isLoginOnce", "True");
+		PlayerPrefs.SetInt("Current Level", level);
+		PlayerPrefs.SetInt("Unlock Level", level);
+		PlayerPrefs.SetInt("Control", control);
+		PlayerPrefs.SetInt("Tutorials", tutorials);
+		Load("level");
+		Run(3.1f);
+		return Find<GamePlay>();
+	}
+
 	public static T Find<T>() where T : Object => (T)Object.FindObjectOfType(typeof(T));
 
 	public static GameObject Named(string name) =>
