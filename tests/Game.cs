@@ -1,7 +1,9 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using Object = UnityEngine.Object;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -36,6 +38,24 @@ static class Game
 		Load("level");
 		Run(3.1f);
 		return Find<GamePlay>();
+	}
+
+	public static void DriveUntil(float axis, Func<bool> done)
+	{
+		Host.SetAxis("Vertical", axis);
+		for (int i = 0; i < 500 && !done(); i++) Host.Step(Frame);
+		Host.SetAxis("Vertical", 0);
+	}
+
+	// Full throttle (backwards for a negative axis) for some seconds, then the handbrake until the car is at rest.
+	public static void Park(float axis, float seconds, float braking = 1)
+	{
+		Host.SetAxis("Vertical", axis);
+		Run(seconds);
+		Host.SetAxis("Vertical", 0);
+		Host.SetAxis("Jump", 1);
+		Run(braking);
+		Host.SetAxis("Jump", 0);
 	}
 
 	public static T Find<T>() where T : Object => (T)Object.FindObjectOfType(typeof(T));
