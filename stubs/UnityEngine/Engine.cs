@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Return, Escape, Space, LeftControl, RightControl }
+	public enum KeyCode { None, Return, Escape, LeftControl, RightControl }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch

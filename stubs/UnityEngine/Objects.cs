@@ -177,7 +177,7 @@ namespace UnityEngine
 			get => parent_ == null ? localRotation : parent_.rotation * localRotation;
 			set => localRotation = parent_ == null ? value : Quaternion.Inverse(parent_.rotation) * value;
 		}
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+		public Vector3 eulerAngles => rotation.eulerAngles;
 		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 		public Vector3 forward => rotation * Vector3.forward;
 

@@ -44,7 +44,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public float distance;
-		public Vector3 point;
 	}
 
 	public static class Physics
@@ -115,7 +114,7 @@ namespace UnityEngine
 					far = Math.Min(far, Math.Max(t0, t1));
 				}
 				if (!inside && near <= far && near < hit.distance)
-					hit = new RaycastHit { collider = box, distance = near, point = origin + d * near };
+					hit = new RaycastHit { collider = box, distance = near };
 			}
 			return hit.collider != null;
 		}
