@@ -59,26 +59,22 @@ namespace UnityEngine
 			return null;
 		}
 
-		static bool Overlap(BoxCollider a, BoxCollider b)
-		{
-			a.Bounds(out var a0, out var a1);
-			b.Bounds(out var b0, out var b1);
-			return a0.x < b1.x && b0.x < a1.x && a0.y < b1.y && b0.y < a1.y && a0.z < b1.z && b0.z < a1.z;
-		}
-
 		internal static void Step(float dt)
 		{
 			foreach (var rb in Host.components.OfType<Rigidbody>().Where(r => !r.isKinematic && r.gameObject.activeInHierarchy).ToList())
 				rb.transform.position += rb.velocity * dt;
 			var boxes = Boxes();
+			var bodies = boxes.Select(Body).ToList();
+			var min = new Vector3[boxes.Count];
+			var max = new Vector3[boxes.Count];
+			for (int i = 0; i < boxes.Count; i++)
+				boxes[i].Bounds(out min[i], out max[i]);
 			var now = new HashSet<(BoxCollider, BoxCollider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
-				{
-					Rigidbody ra = Body(boxes[i]), rb = Body(boxes[j]);
-					if ((ra != null || rb != null) && ra != rb && Overlap(boxes[i], boxes[j]))
+					if ((bodies[i] != null || bodies[j] != null) && bodies[i] != bodies[j] && min[i].x < max[j].x && min[j].x < max[i].x
+						&& min[i].y < max[j].y && min[j].y < max[i].y && min[i].z < max[j].z && min[j].z < max[i].z)
 						now.Add((boxes[i], boxes[j]));
-				}
 			foreach (var (a, b) in now.Except(touching).ToList())
 				if (a.isTrigger || b.isTrigger) { Tell(a, b, "OnTriggerEnter", b); Tell(b, a, "OnTriggerEnter", a); }
 				else { Tell(a, b, "OnCollisionEnter", new Collision { gameObject = b.gameObject }); Tell(b, a, "OnCollisionEnter", new Collision { gameObject = a.gameObject }); }
