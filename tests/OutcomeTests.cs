@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using EVP;
 using UnityEngine;
 using UnityEngine.UI;
@@ -70,9 +71,10 @@ public class OutcomeTests
 		Assert.Equal((4, 7), (PlayerPrefs.GetInt("Current Level"), PlayerPrefs.GetInt("Unlock Level")));
 
 		Game.Fresh();
+		PlayerPrefs.SetInt("COINS", 100);
 		gp = Game.Play(20);
 		Game.Park(1, 2.2f);
-		Assert.Equal((false, true), (gp.UI[0].activeSelf, gp.UI[4].activeSelf));
+		Assert.Equal((false, true, 4100), (gp.UI[0].activeSelf, gp.UI[4].activeSelf, PlayerPrefs.GetInt("COINS")));
 		gp.Next();
 		Assert.Equal((20, 20), (PlayerPrefs.GetInt("Current Level"), PlayerPrefs.GetInt("Unlock Level")));
 	}
@@ -119,6 +121,12 @@ public class OutcomeTests
 		Assert.False(gp.UI[1].activeSelf);
 		Game.Run(0.2f);
 		Assert.Equal((true, "SCORE : 0", true), (gp.UI[1].activeSelf, Score(gp, 1), Game.Find<RigidbodyPause>().pause));
+		var console = Console.Out;
+		var log = new StringWriter();
+		Console.SetOut(log);
+		Game.Run(1);
+		Console.SetOut(console);
+		Assert.DoesNotContain("stopper_1", log.ToString());
 	}
 
 	[Fact]

@@ -60,6 +60,7 @@ public class GamePlay : MonoBehaviour {
 	GameObject[] stopper_1 ;
 	GameObject[] stopper_2 ;
 	private AD Ad;
+	bool level_failed_started = false;
 
 	/// <summary>
 	/// Everything starts locked: the car's rigidbody is paused and the controls are hidden until
@@ -232,7 +233,7 @@ public class GamePlay : MonoBehaviour {
 				UI [7].transform.GetChild (0).gameObject.GetComponent <Button> ().interactable = true;
 			}
 		}
-		if (health_bar.GetComponent <Image> ().fillAmount == 1) {
+		if (health_bar.GetComponent <Image> ().fillAmount == 1 && !level_failed_started) {
 			StartCoroutine (level_failed_delay ());
 		}
 
@@ -552,7 +553,7 @@ public class GamePlay : MonoBehaviour {
 		t.startime = false;
 
 		PlayerPrefs.SetInt ("SCORE", PlayerPrefs.GetInt ("SCORE") + 50);
-		PlayerPrefs.SetInt ("COINS", PlayerPrefs.GetInt ("Current Level") *200);
+		PlayerPrefs.SetInt ("COINS", PlayerPrefs.GetInt ("COINS") + PlayerPrefs.GetInt ("Current Level") *200);
 		Score ();
 		camera_ob.GetComponent <SmoothCameraOrbit> ().IgnoreTouch ();
 		VC.transform.GetComponent <RigidbodyPause> ().pause = true;
@@ -573,6 +574,7 @@ public class GamePlay : MonoBehaviour {
 	}
 
 	IEnumerator level_failed_delay(){
+		level_failed_started = true;
 		yield return new WaitForSeconds (1);
 		levelfailed ();
 	}
