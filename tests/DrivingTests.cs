@@ -190,6 +190,19 @@ public class DrivingTests
 		Host.AddTouch(new Touch { position = new Vector2(270, 129), phase = TouchPhase.Moved });
 		Host.Step(Game.Frame);
 		Assert.Equal(view, orbit.position);
+		float turned = gp.wheel_trans.transform.position.x;
+		Host.AddTouch(new Touch { position = new Vector2(270, 129), phase = TouchPhase.Stationary });
+		Host.AddTouch(new Touch { position = new Vector2(100, 100), phase = TouchPhase.Ended, fingerId = 1 });
+		Host.Step(Game.Frame);
+		Host.AddTouch(new Touch { position = new Vector2(270, 129), phase = TouchPhase.Stationary });
+		Host.Step(Game.Frame);
+		Assert.Equal(turned, gp.wheel_trans.transform.position.x);
+		foreach (var (x, y) in new[] { (400, 129), (170, 30), (171, 30) })
+		{
+			Host.AddTouch(new Touch { position = new Vector2(x, y), phase = TouchPhase.Moved });
+			Host.Step(Game.Frame);
+		}
+		Assert.InRange(gp.wheel_trans.transform.position.x, 0.2f, turned);
 
 		Host.AddTouch(new Touch { position = new Vector2(270, 129), phase = TouchPhase.Ended });
 		Game.Run(1);

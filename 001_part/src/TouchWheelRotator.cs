@@ -138,7 +138,7 @@ public class TouchWheelRotator : MonoBehaviour
 				
 			}//  contains end
 			}//end more phase
-	if(mytouch.phase!=TouchPhase.Canceled || mytouch.phase!=TouchPhase.Ended)
+	if(mytouch.phase!=TouchPhase.Canceled && mytouch.phase!=TouchPhase.Ended)
 	 {
 		if(mytouch.fingerId==fingerid && !touchrect.Contains(pos))
 		
@@ -150,11 +150,13 @@ public class TouchWheelRotator : MonoBehaviour
 		{
 			returning=false;
 			fingerid=mytouch.fingerId;
+			Vector2 dist=pos-pivotpoint;
+			angletpos1final=Mathf.Atan2(dist.y,dist.x)*57.29578f;
 		}
 	}
 	if(mytouch.phase==TouchPhase.Canceled || mytouch.phase==TouchPhase.Ended)
 	 {
-		if((mytouch.fingerId==fingerid && touchrect.Contains(pos))|| (touchrect.Contains(pos)))
+		if(mytouch.fingerId==fingerid)
 		
 		{
 		fingerid=-1;
