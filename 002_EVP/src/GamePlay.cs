@@ -561,12 +561,13 @@ public class GamePlay : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Each crash adds 0.35 to the bar: 0.35, 0.70, then 1.05, which Image clamps to 1. The crash
-	/// after that fails the level after one second.
+	/// Each crash adds 0.35 to the bar: 0.35, 0.70, then 1.05, which Image clamps to 1. A full bar
+	/// fails the level once, after one second.
 	/// </summary>
 	public void Health_system(){
 		if (health_bar.GetComponent <Image> ().fillAmount == 1) {
-			StartCoroutine (level_failed_delay ());
+			if (!level_failed_started)
+				StartCoroutine (level_failed_delay ());
 		} else {
 			health_bar.GetComponent <Image> ().fillAmount += 0.35f;
 			Handheld.Vibrate ();
