@@ -71,9 +71,8 @@ public class TouchWheelRotator : MonoBehaviour
 		// Springs back at 250 degrees per second; a full 360 turn takes about 1.4 seconds.
 		finalangle=Mathf.MoveTowards(finalangle,0,Time.deltaTime * 250);
 		}
-		int a=Input.touchCount;
 		//total number of touches
-		for(int i=0; i<a;i++)//cycle throw each touch
+		for(int i=0; i<Input.touchCount;i++)//cycle throw each touch
 		{
 			
 		 Touch mytouch=Input.GetTouch(i);
@@ -89,7 +88,7 @@ public class TouchWheelRotator : MonoBehaviour
 			
 			fingerid=mytouch.fingerId;
 			Vector2 dist=tpos1-pivotpoint;//get first point
-				angletpos1=Mathf.Atan2(dist.y,dist.x)*57.29578f;//convert to degrees
+				angletpos1=Mathf.Atan2(dist.y,dist.x)*Mathf.Rad2Deg;//convert to degrees
 				if(angletpos1<0)
 				{
 					angletpos1=360+angletpos1; 
@@ -106,7 +105,7 @@ public class TouchWheelRotator : MonoBehaviour
 		
 			tpos2=pos;
 			Vector2 dist=tpos2-pivotpoint;//get next point
-			angletpos2=Mathf.Atan2(dist.y,dist.x)*57.29578f;//convert to degrees  
+			angletpos2=Mathf.Atan2(dist.y,dist.x)*Mathf.Rad2Deg;//convert to degrees  
 				if(angletpos2<0)
 				{
 					angletpos2=360+angletpos2; 
@@ -151,7 +150,7 @@ public class TouchWheelRotator : MonoBehaviour
 			returning=false;
 			fingerid=mytouch.fingerId;
 			Vector2 dist=pos-pivotpoint;
-			angletpos1final=Mathf.Atan2(dist.y,dist.x)*57.29578f;
+			angletpos1final=Mathf.Atan2(dist.y,dist.x)*Mathf.Rad2Deg;
 		}
 	}
 	if(mytouch.phase==TouchPhase.Canceled || mytouch.phase==TouchPhase.Ended)
