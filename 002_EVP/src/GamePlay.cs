@@ -290,8 +290,7 @@ public class GamePlay : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Control") == 2) {
 			if (game_start) {
 				Vector3 dir = Input.acceleration;
-				float BookImageRotationY = Mathf.Clamp (Input.GetAxis (SteerAxis), 1, -1) * dir.x;
-				VSI.Tilt_steerAxis = BookImageRotationY;
+				VSI.Tilt_steerAxis = Mathf.Clamp (Input.GetAxis (SteerAxis), 1, -1) * dir.x;
 			}
 
 		} else {
@@ -498,10 +497,8 @@ public class GamePlay : MonoBehaviour {
 		if (all_parking_done ) {
 
 			print (PlayerPrefs.GetInt ("Current Level"));
-			int ab;
-			ab = PlayerPrefs.GetInt ("Current Level");
 			// Level 20 shows the game-completed panel instead of the level-complete panel.
-			if (ab == 20 ) {
+			if (PlayerPrefs.GetInt ("Current Level") == 20 ) {
 				game_completed ();		
 			}
 			else

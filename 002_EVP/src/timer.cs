@@ -68,8 +68,7 @@ public class timer : MonoBehaviour
         timedis=Mathf.Floor(timeLeft).ToString();
         Timer.text = " " + timedis ;
         // Elapsed seconds: 30 allowed with 12.4 left gives 17.6, passed on as 17.
-        float a=time_for_level-timeLeft;
-        _gp.Time_((int)a);
+        _gp.Time_((int)(time_for_level-timeLeft));
 	    }
     }
 }
