@@ -28,7 +28,7 @@ namespace EVP
         public float handbrakeAxisM;
 
         public float _steerInput;
-        private int a = 1;
+        private int gear_icon_scale = 1;
         private float k;
         private bool forward_speed = true;
         private bool gamestart = true;
@@ -123,7 +123,7 @@ namespace EVP
 
             // Button steering ramps at 3 units per second, so going from 0 to 1 takes about 0.33
             // s. Release returns it toward 0 at the same rate. The last step can pass 1 by up to
-            // one frame's change, and line 147 bounds it.
+            // one frame's change, and the clamp below bounds it.
             if (btn_right)
             {
                 if (steering < 1)
@@ -158,7 +158,7 @@ namespace EVP
             }
 
             // op is added outside the clamp, so _steerInput can exceed ±1. It is clamped again
-            // only on the moving branch at line 247.
+            // only on the moving branch below.
             _steerInput = op + Mathf.Clamp(Input.GetAxis(steerAxis) + Tilt_steerAxis + steerAxisM, -1, 1);
             // The 0.1 dead zone keeps small steer values from flashing the indicators.
             if (_steerInput > 0.1f)
@@ -299,9 +299,8 @@ namespace EVP
         public void gear_system()
         {
             gear_forward = !gear_forward;
-            a = -1 * a;
-            Vector3 localscle = new Vector3(1, a, 1);
-            _gp.Gear.GetComponent<RectTransform>().localScale = localscle;
+            gear_icon_scale = -1 * gear_icon_scale;
+            _gp.Gear.GetComponent<RectTransform>().localScale = new Vector3(1, gear_icon_scale, 1);
             _gp.Gear.GetComponent<AudioSource>().Play();
             forward_speed = !forward_speed;
 
