@@ -29,30 +29,30 @@ public class PLAYER_POSITION : MonoBehaviour
     public GameObject parking_left;
 
     public GameObject[] props;
-    int i;
+    int vehicle_index;
     void Awake()
     {
-        // A car is chosen only if its number matches and its purchase flag is "Yes"; otherwise i
-        // keeps its prior value (0 by default), falling back to car 0.
+        // A car is chosen only if its number matches and its purchase flag is "Yes"; otherwise
+        // vehicle_index keeps its prior value (0 by default), falling back to car 0.
         if (PlayerPrefs.GetInt("Vehicle Number") == 1 && PlayerPrefs.GetString("CarOnePurchased") == "Yes")
         {
-            i = 1;
+            vehicle_index = 1;
         }
         else if (PlayerPrefs.GetInt("Vehicle Number") == 2 && PlayerPrefs.GetString("CarTwoPurchased") == "Yes")
         {
-            i = 2;
+            vehicle_index = 2;
         }
         else if (PlayerPrefs.GetInt("Vehicle Number") == 3 && PlayerPrefs.GetString("CarThreePurchased") == "Yes")
         {
-            i = 3;
+            vehicle_index = 3;
         }
         else if (PlayerPrefs.GetInt("Vehicle Number") == 0)
         {
-            i = 0;
+            vehicle_index = 0;
         }
         // Only the chosen car is activated here, before Start looks up VehicleController and
         // VehicleStandardInput.
-        player[i].gameObject.SetActive(true);
+        player[vehicle_index].gameObject.SetActive(true);
     }
 
    
@@ -76,8 +76,8 @@ public class PLAYER_POSITION : MonoBehaviour
 
         Reset_player_position();
 
-        sfc.target = player[i].transform;
-        sco.target = player[i].transform.gameObject.GetComponent<Health_System>().orbit_camera_target.transform;
+        sfc.target = player[vehicle_index].transform;
+        sco.target = player[vehicle_index].transform.gameObject.GetComponent<Health_System>().orbit_camera_target.transform;
 
 
         // Example: on level 3 the timer receives level_time[2].
@@ -132,9 +132,9 @@ public class PLAYER_POSITION : MonoBehaviour
         // position[19], and ResetVehicle runs once per pass.
         for (int j = 0; j < Currentlevel && j < 20; j++)
         { 
-            player[i].position = position[j].position;
-            player[i].rotation = position[j].rotation;
-            sfc.target = player[i].transform;
+            player[vehicle_index].position = position[j].position;
+            player[vehicle_index].rotation = position[j].rotation;
+            sfc.target = player[vehicle_index].transform;
 
             VC.ResetVehicle();
             _gp.reset_vehicle_sound.Play();

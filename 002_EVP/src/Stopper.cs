@@ -8,7 +8,7 @@ using System.Collections;
 public class Stopper : MonoBehaviour {
 	private bool ok= true, fine ,trig ; 
 	private float speed =  0.01f;
-	int f ,k;
+	int ok_lock ,trig_lock;
 
 	// Use this for initialization
 	void Start () {
@@ -35,8 +35,8 @@ public class Stopper : MonoBehaviour {
 				// Did we rotate enough?
 				if (Mathf.Abs(diff) <= diffThreshold)
 				{
-					// This starts on every frame inside the threshold. The f guard lets only one
-					// start wait and flip ok.
+					// This starts on every frame inside the threshold. The ok_lock guard lets only
+					// one start wait and flip ok.
 					StartCoroutine (changeboolok(ok, 5f));
 
 				}
@@ -77,16 +77,16 @@ public class Stopper : MonoBehaviour {
 	}
 	IEnumerator changeboolok(bool Bool ,float t)
 	{
-		// f works as a lock. While one call waits t seconds, calls started in the meantime exit at
-		// once.
-		if (f != 1) 
+		// ok_lock works as a lock. While one call waits t seconds, calls started in the meantime
+		// exit at once.
+		if (ok_lock != 1) 
 		{
-			f = 1;
+			ok_lock = 1;
 			yield return new WaitForSeconds (t);
 			// Bool is the value of ok when the wait began, so ok ends up the opposite of that
 			// state.
 			ok = !Bool;
-			f = 0;
+			ok_lock = 0;
 		}
 	}
 	void OnCollisionEnter(Collision other)
@@ -100,14 +100,14 @@ public class Stopper : MonoBehaviour {
 	IEnumerator changebooltrig(bool Bool ,float t)
 	{
 		Debug.Log ("trigllll");
-		if (k != 1) 
+		if (trig_lock != 1) 
 		{
-			k = 1;
+			trig_lock = 1;
 			yield return new WaitForSeconds (t);
 			// Bool was true when the wait began, so after 5 seconds trig becomes false and the
 			// normal swing resumes.
 			trig = !Bool;
-			k = 0;
+			trig_lock = 0;
 		}
 	}
 }

@@ -1,13 +1,13 @@
 using UnityEngine;
 
 public class back_trig : MonoBehaviour {
-	private bool  ob;
+	private bool  car_inside;
 	private Parking park_ob;
 	public GameObject outer_colliders_ob;
 	// Use this for initialization
 	void Start () {
 		park_ob = outer_colliders_ob.GetComponent<Parking> ();
-		ob = false;
+		car_inside = false;
 
 	}
 	
@@ -15,7 +15,7 @@ public class back_trig : MonoBehaviour {
 	void Update () {
 		// Copies the sensor state into Parking.back on every frame, so Parking sees it one frame
 		// late at most.
-		if (ob == true)
+		if (car_inside == true)
 		{
 			park_ob.back = true;
 		}
@@ -31,7 +31,7 @@ public class back_trig : MonoBehaviour {
 		if (other.gameObject.tag == "Raycast_cube") 
 		{
 			print ("Colliding with car");
-			ob = true;
+			car_inside = true;
 		}
 	}
 	void OnTriggerExit(Collider other)
@@ -39,7 +39,7 @@ public class back_trig : MonoBehaviour {
 		if (other.gameObject.tag == "Raycast_cube") 
 		{
 			print ("Not Colliding with car");
-			ob = false;
+			car_inside = false;
 		}
 	}
 }
